@@ -45,7 +45,7 @@ namespace Custom_Image_Editor
 
 		private void SaveFile(System.Web.HttpPostedFile file, bool confirmed)
 		{
-			string mapedPath = Request.MapPath("~/Root/");
+			string mapedPath = Request.MapPath("~/ROOT/");
 
 			string fileName = fileupload1.FileName;
 			string filePath = mapedPath + fileName;
