@@ -43,16 +43,24 @@ page=$(post Default.aspx -F button2=Upload)
 grep -q 'color:Gray;">You did not specify a file to upload.<' <<< "$page" && [ $(ls $root | wc -l) = $count ]
 result "no file chosen: nothing saved"
 
+page=$(post Default.aspx -F "fileupload1=@$image;filename=$name.txt" -F button1=Upload)
+grep -q 'color:Red;">Only image files' <<< "$page" && [ $(ls $root | wc -l) = $count ]
+result "a file that is no image is refused"
+
 page=$(post Default.aspx -F "fileupload1=@$image;filename=$name" -F button2=Upload)
 cmp -s $image $root/3$name && grep -q "args.imageSrc = \"$base/ROOT/3$name\";" <<< "$page" &&
 	grep -q "\$find('ImageEditor1_DialogOpener').open('ImageEditor', args);" <<< "$page"
 result "button2 saves the file and opens the editor on it"
 
+page=$(post Default.aspx -F "fileupload1=@$image;filename=a\\$name" -F button2=Upload)
+grep -qF "args.imageSrc = \"$base/ROOT/a\\\\$name\";" <<< "$page"
+result "a backslash in the file name reaches the editor's script unchanged"
+
 curl -s $base/Default1.aspx | grep -q 'value="~/ROOT/image1.jpg" name="textbox2" disabled="disabled"' &&
 	post Default1.aspx -F button1=Set | grep -q 'name="ImageEditor1$hiddenField" value="~/ROOT/image1.jpg"'
 result "Default1 hands its image path to the editor"
 
-rm -f $root/*$name $image
+rm -f $root/*$name* $image
 kill $server
 wait
 echo "$pass passed, $fail failed"

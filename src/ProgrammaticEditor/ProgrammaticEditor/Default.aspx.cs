@@ -48,6 +48,12 @@ namespace Custom_Image_Editor
 			string mapedPath = Request.MapPath("~/ROOT/");
 
 			string fileName = fileupload1.FileName;
+			if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(fileName).ToLowerInvariant()) < 0)
+			{
+				UploadStatusLabel.ForeColor = System.Drawing.Color.Red;
+				UploadStatusLabel.Text = "Only image files (.jpg, .jpeg, .png, .gif, .bmp) can be uploaded.";
+				return;
+			}
 			string filePath = mapedPath + fileName;
 			if (System.IO.File.Exists(filePath))
 			{

@@ -46,7 +46,7 @@ namespace Custom_Image_Editor
 				scriptBuilder.Append("\nfunction pageLoad()");
 				scriptBuilder.Append("\n{");
 				scriptBuilder.Append("\n    var args = {};");
-				scriptBuilder.Append("\n    args.imageSrc = \"" + ImageSrc + "\";");
+				scriptBuilder.Append("\n    args.imageSrc = \"" + System.Web.HttpUtility.JavaScriptStringEncode(ImageSrc) + "\";");
 				scriptBuilder.Append("\n    $find('" + _dialogOpener.ClientID + "').open('ImageEditor', args);");
 				scriptBuilder.Append("\n}");
 				scriptBuilder.Append("\n</script>");
