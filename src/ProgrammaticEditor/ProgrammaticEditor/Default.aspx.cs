@@ -80,7 +80,7 @@ namespace Custom_Image_Editor
 			mapedPath += fileName;
 			fileupload1.SaveAs(mapedPath);
 
-			ImageEditor1.ImageSrc = Request.Url.AbsoluteUri.Replace(Request.Url.AbsolutePath.ToString(), "") + "/ROOT/" + fileName;
+			ImageEditor1.ImageSrc = Request.Url.AbsoluteUri.Replace(Request.Url.AbsolutePath, "") + "/ROOT/" + fileName;
 			// If edited picture is already saved (Save picture button were pressed, than we need to confirm to change pucture src
 			if (confirmed == true)
 				ImageEditor1.Confirm();
